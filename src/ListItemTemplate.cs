@@ -154,7 +154,7 @@ namespace CoolBlack
                 // matches the player's file name ignoring case. Priority is current track, then
                 // selected, then hover, then normal.
                 if (ListItem.FileName.ToLower() == MainPlayer.Instance.MusicCore.FileName.ToLower() || (!string.IsNullOrEmpty(ListItem.Url) && ListItem.Url.ToLower() == MainPlayer.Instance.MusicCore.FileName.ToLower()))
-                    ItemState = MainPlayer.Instance.MusicCore.PlayState == Music.PlayStates.Play ? ItemStates.Playing : ItemStates.Pause;
+                    ItemState = MainPlayer.Instance.MusicCore.PlayState == LYPlayer.Music.PlayStates.Play ? ItemStates.Playing : ItemStates.Pause;
                 else if (IsSelected)
                     ItemState = ItemStates.Selected;
                 else if (IsMouseEnter)
