@@ -2,6 +2,7 @@
 // skin's calls.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DSkin.Animations;
 using DSkin.Forms;
@@ -214,6 +215,25 @@ namespace DSkin.Forms
             CenterToScreen();
             base.OnLoad(e);
             StartPosition = FormStartPosition.Manual;
+        }
+
+        /// <summary>
+        /// New child windows stack in creation order; once they exist, their stacking is set
+        /// back to the order of the Controls collections (the first is on top).
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            BeginInvoke(new Action(() => Restack(this)));
+        }
+
+        private static void Restack(Control control)
+        {
+            foreach (Control child in control.Controls.Cast<Control>().Reverse().ToArray())
+            {
+                child.BringToFront();
+                Restack(child);
+            }
         }
 
         protected override void OnShown(EventArgs e)

@@ -102,6 +102,7 @@ namespace CoolBlack.Tests
             Main.UIClosed += (s, e) => Closed = true;
             Main.ShowUI();
             Until(() => List != null && List.Visible);
+            Pump(300);
         }
 
         public ListForm List
