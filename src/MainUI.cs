@@ -672,10 +672,10 @@ namespace CoolBlack
         {
             if (Math.Abs(e.X - up.X) > 1 || Math.Abs(e.Y - up.Y) > 1)
             {
-                if (duiAvatar.IsMouseDown)
+                if (duiUserName.IsMouseDown)
                 {
                     MoveForm();
-                    duiAvatar.ResetMouseStatus();
+                    duiUserName.ResetMouseStatus();
                 }
             }
         }

@@ -157,6 +157,18 @@ namespace CoolBlack.Tests
         }
 
         /// <summary>
+        /// Presses the left button at a screen point and drags by (dx, dy), as a user does.
+        /// </summary>
+        public void Drag(Point from, int dx, int dy)
+        {
+            Pump(100);
+            string args = string.Format("mousemove {0} {1} mousedown 1 sleep 0.2 mousemove {2} {3} sleep 0.2 mousemove {4} {5} sleep 0.3 mouseup 1", from.X, from.Y, from.X + 2, from.Y + 2, from.X + dx, from.Y + dy);
+            var xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", args) { UseShellExecute = false });
+            Until(() => xdotool.HasExited);
+            Pump(200);
+        }
+
+        /// <summary>
         /// Writes a WAV of a sine tone under the test's folder, with INFO tags when given.
         /// </summary>
         public string Wav(string name)
@@ -213,11 +225,11 @@ namespace CoolBlack.Tests
 
         public void Dispose()
         {
+            Player.MusicCore.Stop(true);
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             {
                 f.Dispose();
             }
-            Player.MusicCore.Stop(true);
             Pump(50);
             File.Delete(ConfigPath);
             try
