@@ -236,6 +236,22 @@ namespace DSkin.Forms
             }
         }
 
+        /// <summary>
+        /// The size stays within MinimumSize and MaximumSize, also when MaximumSize shrinks.
+        /// </summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            width = MaximumSize.Width > 0 ? Math.Min(width, MaximumSize.Width) : width;
+            height = MaximumSize.Height > 0 ? Math.Min(height, MaximumSize.Height) : height;
+            base.SetBoundsCore(x, y, Math.Max(width, MinimumSize.Width), Math.Max(height, MinimumSize.Height), specified);
+        }
+
+        protected override void OnMaximumSizeChanged(EventArgs e)
+        {
+            base.OnMaximumSizeChanged(e);
+            SetBoundsCore(Left, Top, Width, Height, BoundsSpecified.Size);
+        }
+
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);

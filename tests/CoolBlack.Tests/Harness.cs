@@ -157,6 +157,29 @@ namespace CoolBlack.Tests
         }
 
         /// <summary>
+        /// Runs the action while answering the message box it opens; returns the box's text.
+        /// </summary>
+        public string Answer(DialogResult answer, Action action)
+        {
+            string text = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.OfType<DSkin.Forms.DSkinMessageBox>().FirstOrDefault();
+                if (box != null)
+                {
+                    timer.Stop();
+                    text = box.Controls.OfType<Label>().First().Text;
+                    box.Controls.OfType<Button>().First(b => b.DialogResult == answer).PerformClick();
+                }
+            };
+            timer.Start();
+            action();
+            timer.Dispose();
+            return text;
+        }
+
+        /// <summary>
         /// Presses the left button at a screen point and drags by (dx, dy), as a user does.
         /// </summary>
         public void Drag(Point from, int dx, int dy)
@@ -169,13 +192,18 @@ namespace CoolBlack.Tests
         }
 
         /// <summary>
-        /// Writes a WAV of a sine tone under the test's folder, with INFO tags when given.
+        /// Writes a WAV of a sine tone under the test's folder, with INFO tags when given (name~seconds~title~artist); other names get ten bytes that are no audio.
         /// </summary>
         public string Wav(string name)
         {
             string path = Path.Combine(Folder, name);
-            if (File.Exists(path) || !name.EndsWith(".wav"))
+            if (File.Exists(path))
             {
+                return path;
+            }
+            if (!name.EndsWith(".wav"))
+            {
+                File.WriteAllText(path, "not audio!");
                 return path;
             }
             var parts = Path.GetFileNameWithoutExtension(name).Split('~');
