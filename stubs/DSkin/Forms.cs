@@ -278,6 +278,15 @@ namespace DSkin.Forms
             }
         }
 
+        /// <summary>
+        /// With no compositor, what lies behind a transparent window is painted black.
+        /// </summary>
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            e.Graphics.Clear(BackColor.A == 255 ? BackColor : Color.Black);
+            base.OnPaintBackground(e);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
