@@ -229,7 +229,10 @@ namespace CoolBlack.Tests
             }, "a.wav");
         }
 
-        private static int Alpha(Control c)
+        /// <summary>
+        /// The brightest pixel of the control as painted on the window.
+        /// </summary>
+        private static int Brightness(Control c)
         {
             using (var bmp = new Bitmap(c.Width, c.Height))
             {
@@ -239,7 +242,7 @@ namespace CoolBlack.Tests
                 {
                     for (int y = 0; y < bmp.Height; y++)
                     {
-                        max = Math.Max(max, bmp.GetPixel(x, y).A);
+                        max = Math.Max(max, bmp.GetPixel(x, y).R);
                     }
                 }
                 return max;
@@ -253,13 +256,13 @@ namespace CoolBlack.Tests
             {
                 var name = C<DSkinLabel>(app, "llblMusicName");
                 app.Pump(1000);
-                int full = Alpha(name);
+                int full = Brightness(name);
                 Cursor.Position = new Point(app.Main.Left + 10, app.Main.Top + 10);
                 app.Pump(1000);
-                Assert.InRange(Alpha(name), full * 4 / 10, full * 6 / 10);
+                Assert.InRange(Brightness(name), full * 4 / 10, full * 6 / 10);
                 Cursor.Position = Point.Empty;
                 app.Pump(1000);
-                Assert.Equal(full, Alpha(name));
+                Assert.Equal(full, Brightness(name));
             });
         }
 
@@ -269,7 +272,7 @@ namespace CoolBlack.Tests
         private static int Bar(Bitmap bmp, int i)
         {
             int h = 0;
-            while (bmp.GetPixel(183 + 3 * i, 84 - h).A > 0)
+            while (bmp.GetPixel(183 + 3 * i, 84 - h).R > 0)
             {
                 h++;
             }
