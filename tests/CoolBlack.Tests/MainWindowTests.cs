@@ -19,8 +19,15 @@ namespace CoolBlack.Tests
 
         private static void Click(Control c, MouseButtons button = MouseButtons.Left)
         {
-            App.Call(c, "OnClick", EventArgs.Empty);
-            App.Call(c, "OnMouseClick", new MouseEventArgs(button, 1, 2, 2, 0));
+            var e = new MouseEventArgs(button, 1, 2, 2, 0);
+            if (button == MouseButtons.Left)
+            {
+                App.Call(c, "OnClick", EventArgs.Empty);
+                App.Call(c, "OnMouseClick", e);
+                return;
+            }
+            App.Call(c, "OnMouseDown", e);
+            App.Call(c, "OnMouseUp", e);
         }
 
         private static ToolStripItem HostItem(App app, string text)
