@@ -43,7 +43,6 @@ namespace LYPlayer
             Singer = singer;
             Time = time;
             Count = count;
-            List = list;
         }
 
         public string MusicName { get; private set; }
@@ -65,8 +64,6 @@ namespace LYPlayer
         /// Address of an online track; null for local files.
         /// </summary>
         public string Url { get; set; }
-
-        public PlayList List { get; private set; }
 
         /// <summary>
         /// Read from the file on each call.
