@@ -125,6 +125,16 @@ namespace CoolBlack.Tests
             return ListBox.Items.Where(r => r.Visible).Select(r => string.Join(" ", r.Controls.Cast<Control>().Select(c => c.Text))).ToArray();
         }
 
+        /// <summary>
+        /// An item of the host's menu, or of its 切换列表 submenu.
+        /// </summary>
+        public ToolStripItem HostItem(string text)
+        {
+            var items = Player.MainContextMenuStrip.Items.Cast<ToolStripItem>().ToList();
+            items.AddRange(items.OfType<ToolStripMenuItem>().SelectMany(i => i.DropDownItems.Cast<ToolStripItem>()).ToList());
+            return items.First(i => i.Text == text);
+        }
+
         public static T Get<T>(object o, string field)
         {
             return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);

@@ -40,11 +40,6 @@ namespace CoolBlack.Tests
             return items.First(i => i.Text == text);
         }
 
-        private static ToolStripMenuItem HostItem(App app, string text)
-        {
-            return app.Player.MainContextMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == text);
-        }
-
         private static string[] Names(PlayList list)
         {
             return list.Select(i => i.MusicName).ToArray();
@@ -64,6 +59,7 @@ namespace CoolBlack.Tests
                 int height = app.List.Height;
                 app.Player.AddMusicFiles(new[] { app.Wav("b.wav"), app.Wav("c.wav") }, null);
                 Assert.Equal(new[] { "001 a 00:02", "002 b 00:02", "003 c 00:02" }, app.Rows());
+                Assert.Equal(1, app.ListBox.Value);
                 app.Pump(400);
                 Assert.Equal(height + 70, app.List.Height);
                 app.Player.CurrentList[1].Play(true);
@@ -71,11 +67,11 @@ namespace CoolBlack.Tests
                 Assert.Equal("Normal", State(app, 0));
                 app.Player.PlayOrPause();
                 Assert.Equal("Pause", State(app, 1));
-                HostItem(app, "切换列表").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "稍后播放").PerformClick();
+                app.HostItem("稍后播放").PerformClick();
                 Assert.Equal(new[] { "001 空列表 ^_^" }, app.Rows());
-                HostItem(app, "切换列表").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "默认列表").PerformClick();
+                app.HostItem("默认列表").PerformClick();
                 Assert.Equal(3, app.Rows().Length);
-                HostItem(app, "清空列表").PerformClick();
+                app.HostItem("清空列表").PerformClick();
                 Assert.Equal(new[] { "001 空列表 ^_^" }, app.Rows());
             }, "a.wav");
         }
@@ -151,7 +147,7 @@ namespace CoolBlack.Tests
                 Assert.DoesNotContain("a.wav", Saved(app));
                 Assert.True(File.Exists(app.Wav("a.wav")));
                 Assert.True(Menu(app, "删除选中").Available);
-                HostItem(app, "切换列表").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "桌面歌词").PerformClick();
+                app.HostItem("桌面歌词").PerformClick();
                 Assert.False(Menu(app, "删除选中").Available);
             }, "a.wav", "b.wav", "c.wav");
         }
@@ -260,7 +256,7 @@ namespace CoolBlack.Tests
             {
                 var addTo = Menu(app, "添加到");
                 Assert.Equal(new[] { "默认列表" }, addTo.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
-                HostItem(app, "新建列表").PerformClick();
+                app.HostItem("新建列表").PerformClick();
                 Assert.Equal(new[] { "默认列表", "新建列表3" }, addTo.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
                 App.Call(addTo, "OnDropDownShow", EventArgs.Empty);
                 Assert.False(addTo.DropDownItems[0].Available);
@@ -313,7 +309,7 @@ namespace CoolBlack.Tests
                 Assert.Equal(DragDropEffects.None, Drop(app, Path.Combine(folder, "cover.txt")).Effect);
                 Drop(app, app.Wav("a.wav"), app.Wav("b.wav"), folder);
                 Assert.Equal(new[] { "a", "b", "c2" }, Names(app.Player.CurrentList));
-                HostItem(app, "切换列表").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "稍后播放").PerformClick();
+                app.HostItem("稍后播放").PerformClick();
                 Assert.Equal(DragDropEffects.None, Drop(app, app.Wav("b.wav")).Effect);
                 Assert.Empty(app.Player.CurrentList);
             }, "a.wav");

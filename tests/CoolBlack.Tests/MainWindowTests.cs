@@ -30,11 +30,6 @@ namespace CoolBlack.Tests
             App.Call(c, "OnMouseUp", e);
         }
 
-        private static ToolStripItem HostItem(App app, string text)
-        {
-            return app.Player.MainContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == text);
-        }
-
         [Fact]
         public void PlayButtonPlaysAndPausesWithLeftClickOnly()
         {
@@ -311,7 +306,7 @@ namespace CoolBlack.Tests
                 var avatar = C<DuiPictureBox>(app, "duiAvatar");
                 var user = C<DuiLabel>(app, "duiUserName");
                 var show = C<DSkinButton>(app, "duiShowAvatar");
-                HostItem(app, "登录").PerformClick();
+                app.HostItem("登录").PerformClick();
                 Assert.True(show.Visible);
                 Assert.False(avatar.Visible);
                 show.PerformClick();
@@ -322,7 +317,7 @@ namespace CoolBlack.Tests
                 Assert.False(avatar.Visible);
                 Assert.True(show.Visible);
                 Assert.Contains("ShowAccount=False", File.ReadAllLines(App.ConfigPath));
-                HostItem(app, "注销").PerformClick();
+                app.HostItem("注销").PerformClick();
                 Assert.False(show.Visible);
             });
         }
@@ -337,7 +332,7 @@ namespace CoolBlack.Tests
                 Assert.Equal(new Point(start.X + 40, start.Y + 30), app.Main.Location);
                 File.WriteAllText(App.ConfigPath, "ShowAccount=True");
                 app.Show();
-                HostItem(app, "登录").PerformClick();
+                app.HostItem("登录").PerformClick();
                 app.Pump(200);
                 start = app.Main.Location;
                 app.Drag(new Point(start.X + 65, start.Y + 20), 30, 20);
@@ -353,7 +348,7 @@ namespace CoolBlack.Tests
                 app.Main.Location = new Point(60, 70);
                 bool listClosedFirst = false;
                 app.Main.FormClosed += (s, e) => listClosedFirst = app.List.IsDisposed;
-                HostItem(app, "退出").PerformClick();
+                app.HostItem("退出").PerformClick();
                 app.Until(() => app.Closed);
                 Assert.True(listClosedFirst);
                 Assert.Contains("Location=60,70", File.ReadAllLines(App.ConfigPath));
