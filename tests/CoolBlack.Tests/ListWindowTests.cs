@@ -145,7 +145,7 @@ namespace CoolBlack.Tests
                 Assert.Equal(new[] { "b" }, Names(app.Player.CurrentList));
                 Assert.Equal(new[] { "001 b 00:02" }, app.Rows());
                 Assert.DoesNotContain("a.wav", Saved(app));
-                Assert.True(File.Exists(app.Wav("a.wav")));
+                Assert.True(File.Exists(Path.Combine(app.Folder, "a.wav")));
                 Assert.True(Menu(app, "删除选中").Available);
                 app.HostItem("桌面歌词").PerformClick();
                 Assert.False(Menu(app, "删除选中").Available);

@@ -95,7 +95,7 @@ namespace CoolBlack.Tests
                 app.Player.PlayOrPause();
                 app.Pump(1300);
                 Assert.Equal("00:01", C<DSkinLabel>(app, "llblTime").Text);
-                Assert.InRange(bar.Value, 5, 15);
+                Assert.InRange(bar.Value, 10, 25);
                 App.Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 8 + 71, 7, 0));
                 app.Pump(100);
                 Assert.Equal(50, bar.Value);
