@@ -135,7 +135,7 @@ namespace LYPlayer.Music
         /// Stops at the start; raises CreateStreamStart, or CreateStreamFailed when the file
         /// cannot be read.
         /// </summary>
-        public bool Open(string fileName)
+        internal bool Open(string fileName)
         {
             clock.Reset();
             startSeconds = 0;
@@ -150,7 +150,7 @@ namespace LYPlayer.Music
             return wave != null;
         }
 
-        public void Play()
+        internal void Play()
         {
             if (wave != null && PlayState != PlayStates.Play)
             {
@@ -159,7 +159,7 @@ namespace LYPlayer.Music
             }
         }
 
-        public void Pause()
+        internal void Pause()
         {
             if (PlayState == PlayStates.Play)
             {
