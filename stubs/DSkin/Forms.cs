@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DSkin.Animations;
+using DSkin.DirectUI;
 using DSkin.Forms;
 
 namespace DSkin
@@ -98,12 +99,15 @@ namespace DSkin.Forms
     public class DSkinForm : Form
     {
         private bool shown;
+        private bool loaded;
         private bool closeAnimated;
 
         public DSkinForm()
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             StartPosition = FormStartPosition.CenterScreen;
+            FormBorderStyle = FormBorderStyle.None;
+            AllowDrop = true;
             Animation = new Animation();
             Animation.AnimationEnd += (s, e) =>
             {
@@ -115,6 +119,11 @@ namespace DSkin.Forms
         }
 
         public event EventHandler<PaintEventArgs> LayeredPaintEvent;
+
+        /// <summary>
+        /// Raised once, as on .NET; Mono loads a form again each time its handle is recreated.
+        /// </summary>
+        public new event EventHandler Load;
 
         public AnimationTypes AnimationType { get; set; }
         public Animation Animation { get; private set; }
@@ -207,19 +216,27 @@ namespace DSkin.Forms
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
-            if (StartPosition != FormStartPosition.CenterScreen)
+            bool centred = StartPosition == FormStartPosition.CenterScreen;
+            if (centred)
             {
-                base.OnLoad(e);
-                return;
+                CenterToScreen();
             }
-            CenterToScreen();
             base.OnLoad(e);
-            StartPosition = FormStartPosition.Manual;
+            if (!loaded && Load != null)
+            {
+                Load(this, e);
+            }
+            loaded = true;
+            if (centred)
+            {
+                StartPosition = FormStartPosition.Manual;
+            }
         }
 
         /// <summary>
         /// New child windows stack in creation order; once they exist, their stacking is set
-        /// back to the order of the Controls collections (the first is on top).
+        /// back to DSkin's: windowed controls over the DirectUI layer, in collection order (the
+        /// first on top), and a later DirectUI control over an earlier one.
         /// </summary>
         protected override void OnHandleCreated(EventArgs e)
         {
@@ -229,7 +246,8 @@ namespace DSkin.Forms
 
         private static void Restack(Control control)
         {
-            foreach (Control child in control.Controls.Cast<Control>().Reverse().ToArray())
+            var children = control.Controls.Cast<Control>();
+            foreach (Control child in children.OfType<DuiBaseControl>().Concat(children.Where(c => !(c is DuiBaseControl)).Reverse()).ToArray())
             {
                 child.BringToFront();
                 Restack(child);

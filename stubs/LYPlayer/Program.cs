@@ -1,5 +1,6 @@
 // Stand-in for the host player (LYPlayer): the start of the program, the host's part.
-// It creates the player, adds the files given as arguments and shows the skin from CoolBlack.dll.
+// It creates the player, adds the files given as arguments and shows the skin from CoolBlack.dll,
+// with a tray icon that shows it again.
 using System;
 using System.IO;
 using System.Linq;
@@ -24,8 +25,18 @@ namespace LYPlayer
             IMainUI ui = (IMainUI)Activator.CreateInstance(type);
             ui.MainPlayer = player;
             ui.UIClosed += (s, e) => Application.ExitThread();
+            // The tray icon brings the skin back after its close or minimise has hidden it.
+            NotifyIcon tray = new NotifyIcon { Icon = Properties.Resources.icon, ContextMenuStrip = player.MainContextMenuStrip, Visible = true };
+            tray.MouseClick += (s, e) =>
+            {
+                if (e.Button == MouseButtons.Left)
+                {
+                    ui.ShowUI();
+                }
+            };
             ui.ShowUI();
             Application.Run();
+            tray.Dispose();
         }
     }
 }

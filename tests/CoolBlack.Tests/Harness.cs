@@ -122,7 +122,7 @@ namespace CoolBlack.Tests
         {
             List.Refresh();
             Pump(30);
-            return ListBox.Items.Where(r => r.Visible).Select(r => string.Join(" ", r.Controls.Cast<Control>().Select(c => c.Text))).ToArray();
+            return ListBox.Items.Where(r => r.Visible).Select(r => string.Join(" ", r.Controls.Cast<Control>().OrderBy(c => c.Left).Select(c => c.Text))).ToArray();
         }
 
         /// <summary>
@@ -199,6 +199,34 @@ namespace CoolBlack.Tests
             var xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", args) { UseShellExecute = false });
             Until(() => xdotool.HasExited);
             Pump(200);
+        }
+
+        /// <summary>
+        /// Drags the paths from the shared drag source (../shared/tools/dragsrc.py beside the
+        /// checkout) onto the middle of the window, as from a file manager; true when it was taken.
+        /// </summary>
+        public bool DropFiles(Control window, params string[] paths)
+        {
+            string root = Path.GetDirectoryName(new Uri(typeof(App).Assembly.CodeBase).LocalPath);
+            while (!File.Exists(Path.Combine(root, "shared", "tools", "dragsrc.py")))
+            {
+                root = Path.GetDirectoryName(root);
+            }
+            var start = new System.Diagnostics.ProcessStartInfo("/usr/bin/python3", "\"" + Path.Combine(root, "shared", "tools", "dragsrc.py") + "\" --at 0,400 \"" + string.Join("\" \"", paths) + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            var said = new BlockingCollection<string>();
+            using (var source = System.Diagnostics.Process.Start(start))
+            {
+                source.OutputDataReceived += (s, e) => said.Add(e.Data ?? "");
+                source.BeginOutputReadLine();
+                Until(() => said.Contains("ready 0,400"), 10000);
+                Point to = window.PointToScreen(new Point(window.Width / 2, window.Height / 2));
+                string args = string.Format("mousemove 60 430 mousedown 1 sleep 0.2 mousemove 80 440 sleep 0.2 mousemove {0} {1} sleep 0.3 mousemove {2} {3} sleep 0.3 mouseup 1", to.X - 10, to.Y, to.X, to.Y);
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", args) { UseShellExecute = false });
+                Until(() => said.Contains("end"), 10000);
+                Pump(200);
+                source.Kill();
+            }
+            return !said.Any(l => l.StartsWith("failed"));
         }
 
         /// <summary>

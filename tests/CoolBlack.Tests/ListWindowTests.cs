@@ -278,22 +278,17 @@ namespace CoolBlack.Tests
             {
                 Select(app, 0);
                 Point row = Row(app, 0).PointToScreen(new Point(100, 17));
+                Size icon = Size.Empty;
+                var timer = new Timer { Interval = 20, Enabled = true };
+                timer.Tick += (s, e) => icon = Application.OpenForms.OfType<DragIconForm>().Select(f => f.Size).DefaultIfEmpty(icon).First();
                 app.Drag(row, 0, 80);
+                timer.Dispose();
+                Assert.Equal(new Size(40, 40), icon);
                 Assert.Equal(new[] { "b", "c", "a" }, Names(app.Player.CurrentList));
+                Assert.Equal(new[] { Row(app, 2) }, app.ListBox.SelectedItems);
                 Assert.Equal(new[] { "001 b 00:02", "002 c 00:02", "003 a 00:02" }, app.Rows());
                 Assert.Contains("item\tb\t", Saved(app).Split('\n')[1]);
             }, "a.wav", "b.wav", "c.wav");
-        }
-
-        private static DragEventArgs Drop(App app, params string[] paths)
-        {
-            var e = new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
-            App.Call(app.List, "OnDragEnter", e);
-            if (e.Effect != DragDropEffects.None)
-            {
-                App.Call(app.List, "OnDragDrop", e);
-            }
-            return e;
         }
 
         [Fact]
@@ -306,11 +301,11 @@ namespace CoolBlack.Tests
                 File.Copy(app.Wav("c.wav"), Path.Combine(folder, "c2.wav"));
                 File.Copy(app.Wav("c.wav"), Path.Combine(folder, "inner", "deep.wav"));
                 File.WriteAllText(Path.Combine(folder, "cover.txt"), "x");
-                Assert.Equal(DragDropEffects.None, Drop(app, Path.Combine(folder, "cover.txt")).Effect);
-                Drop(app, app.Wav("a.wav"), app.Wav("b.wav"), folder);
+                Assert.False(app.DropFiles(app.List, Path.Combine(folder, "cover.txt")));
+                Assert.True(app.DropFiles(app.List, app.Wav("a.wav"), app.Wav("b.wav"), folder));
                 Assert.Equal(new[] { "a", "b", "c2" }, Names(app.Player.CurrentList));
                 app.HostItem("稍后播放").PerformClick();
-                Assert.Equal(DragDropEffects.None, Drop(app, app.Wav("b.wav")).Effect);
+                Assert.False(app.DropFiles(app.List, app.Wav("b.wav")));
                 Assert.Empty(app.Player.CurrentList);
             }, "a.wav");
         }
@@ -322,7 +317,10 @@ namespace CoolBlack.Tests
             {
                 var box = App.Get<DuiTextBox>(app.List, "duiTextBox1");
                 var mode = App.Get<DuiButton>(app.List, "duiButton1");
-                box.Text = "BE";
+                Point hint = App.Get<DuiLabel>(app.List, "duiLabel1").PointToScreen(new Point(30, 8));
+                var xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", string.Format("mousemove {0} {1} click 1 sleep 0.3 type BE", hint.X, hint.Y)) { UseShellExecute = false });
+                app.Until(() => xdotool.HasExited);
+                app.Pump(200);
                 Assert.Equal(new[] { "002 beta 00:02" }, app.Rows());
                 App.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
                 Assert.Empty(app.Player.SearchedKeywords);
@@ -375,6 +373,7 @@ namespace CoolBlack.Tests
             {
                 var form = new ListNameForm();
                 form.Show();
+                Assert.Equal(new Size(43, 145), form.Size);
                 var item = new ListNameItem();
                 Assert.Equal(new Size(35, 55), item.BackgroundImage.Size);
                 form.Controls[0].Controls.Add(item);

@@ -201,6 +201,11 @@ namespace CoolBlack.Tests
                 Assert.Equal("最前端", items[12].Text);
                 Assert.Equal("任务栏显示图标", items[13].Text);
                 Assert.Equal("退出", items[items.Count - 1].Text);
+                items[13].PerformClick();
+                Assert.False(app.Main.ShowInTaskbar);
+                items[13].PerformClick();
+                Assert.True(app.Main.ShowInTaskbar);
+                Assert.True(((ToolStripMenuItem)items[13]).Checked);
                 items[12].PerformClick();
                 Assert.False(app.Main.TopMost);
                 Assert.Contains("TopMost=False", File.ReadAllLines(App.ConfigPath));
@@ -215,16 +220,8 @@ namespace CoolBlack.Tests
             App.Run(app =>
             {
                 string text = app.Wav("notes.txt");
-                File.WriteAllText(text, "x");
-                var data = new DataObject(DataFormats.FileDrop, new[] { text });
-                var enter = new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
-                App.Call(app.Main, "OnDragEnter", enter);
-                Assert.Equal(DragDropEffects.None, enter.Effect);
-                data = new DataObject(DataFormats.FileDrop, new[] { text, app.Wav("b.wav"), app.Wav("c.wav") });
-                enter = new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
-                App.Call(app.Main, "OnDragEnter", enter);
-                Assert.Equal(DragDropEffects.All, enter.Effect);
-                App.Call(app.Main, "OnDragDrop", enter);
+                Assert.False(app.DropFiles(app.Main, text));
+                Assert.True(app.DropFiles(app.Main, text, app.Wav("b.wav"), app.Wav("c.wav")));
                 Assert.Equal(app.Wav("b.wav"), app.Player.MusicCore.FileName);
                 Assert.Equal(PlayStates.Play, app.Player.MusicCore.PlayState);
                 Assert.Equal(new[] { "a", "b" }, app.Player.CurrentList.Select(i => i.MusicName));
