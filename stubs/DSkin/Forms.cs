@@ -106,6 +106,7 @@ namespace DSkin.Forms
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             StartPosition = FormStartPosition.CenterScreen;
+            // A skin window is borderless, and takes drops when its own DragEnter gives an effect.
             FormBorderStyle = FormBorderStyle.None;
             AllowDrop = true;
             Animation = new Animation();
