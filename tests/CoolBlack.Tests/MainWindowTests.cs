@@ -221,10 +221,10 @@ namespace CoolBlack.Tests
             {
                 string text = app.Wav("notes.txt");
                 Assert.False(app.DropFiles(app.Main, text));
-                Assert.True(app.DropFiles(app.Main, text, app.Wav("b.wav"), app.Wav("c.wav")));
-                Assert.Equal(app.Wav("b.wav"), app.Player.MusicCore.FileName);
+                Assert.True(app.DropFiles(app.Main, text, app.Wav("b~30.wav"), app.Wav("c.wav")));
+                Assert.Equal(app.Wav("b~30.wav"), app.Player.MusicCore.FileName);
                 Assert.Equal(PlayStates.Play, app.Player.MusicCore.PlayState);
-                Assert.Equal(new[] { "a", "b" }, app.Player.CurrentList.Select(i => i.MusicName));
+                Assert.Equal(new[] { "a", "b~30" }, app.Player.CurrentList.Select(i => i.MusicName));
             }, "a.wav");
         }
 
