@@ -215,7 +215,7 @@ namespace CoolBlack
             // Stops the form from being stretched past its content: list height plus drag bar,
             // search bar and 2.
             MaximumSize = new Size(264, playList.ContentLength + layeredDragBar1.Height + dSkinPictureBox1.Height + 2);
-            删除选中ToolStripMenuItem.Visible = LYPlayer.MainPlayer.Instance.CurrentList.PlayListType != PlayListTypes.DeskLyric;
+            删除选中ToolStripMenuItem.Visible = LYPlayer.MainPlayer.Instance.CurrentList != null && LYPlayer.MainPlayer.Instance.CurrentList.PlayListType != PlayListTypes.DeskLyric;
         }
 
         private void MusicKernel_ListIdChanged(object sender, EventArgs e)
@@ -242,6 +242,8 @@ namespace CoolBlack
             main.MainPlayer.ListIdChanged -= MusicKernel_ListIdChanged;
             main.MainPlayer.MusicCore.StateChanged -= MusicCore_StateChanged;
             main.MainPlayer.MusicFilesAddEnd -= MusicKernel_MusicFilesAddEnd;
+            main.MainPlayer.ListAdded -= MainPlayer_ListAdded;
+            main.MainPlayer.ListRemoved -= MainPlayer_ListRemoved;
         }
 
         private void MusicCore_StateChanged(object sender, MusicEventArgs e)
@@ -295,7 +297,7 @@ namespace CoolBlack
             // A drag starts only after more than 5 px of vertical movement from the press point,
             // on a selected row of a non-empty list. The cursor is then confined to the list on
             // screen.
-            if (isMouseDown && Math.Abs(e.Y - oldTop) > 5 && cur.IsSelected && LYPlayer.MainPlayer.Instance.CurrentList.Count > 0)
+            if (isMouseDown && Math.Abs(e.Y - oldTop) > 5 && cur.IsSelected && LYPlayer.MainPlayer.Instance.CurrentList != null && LYPlayer.MainPlayer.Instance.CurrentList.Count > 0)
             {
                 Cursor.Clip = new Rectangle(playList.PointToScreen(new Point()), playList.Size);
                 startMove = true;
@@ -318,7 +320,7 @@ namespace CoolBlack
         private void Control_MouseUp(object sender, DuiMouseEventArgs e)
         {
             // Releases the cursor confinement set when the drag started.
-            Cursor.Clip = Screen.PrimaryScreen.Bounds;
+            Cursor.Clip = Rectangle.Empty;
             startMove = false;
             isMouseDown = false;
             if (dif != null)
@@ -717,7 +719,7 @@ namespace CoolBlack
            );
             if (v != null)
             {
-                playList.Value = ((double)v.Index) / (playList.Items.Count - 1);
+                playList.Value = playList.Items.Count > 1 ? ((double)v.Index) / (playList.Items.Count - 1) : 0;
             }
         }
 

@@ -44,8 +44,8 @@ namespace CoolBlack
             {
                 string[] xy = coord.Split(new[] { ',' });
                 Point p = new Point(xy[0].ToInt(), xy[1].ToInt());
-                Screen screen = Screen.FromControl(this);
-                if (p.X >= 0 && p.Y >= 0 && p.X + Width <= screen.WorkingArea.Width && p.Y + Height <= screen.WorkingArea.Height)
+                Screen screen = Screen.FromPoint(p);
+                if (screen.WorkingArea.Contains(new Rectangle(p, Size)))
                 {
                     StartPosition = FormStartPosition.Manual;
                     Location = p;
@@ -226,7 +226,7 @@ namespace CoolBlack
                         }
                         break;
                     case PlayStates.Play: LbtnPlay.Checked = true;  break;
-                    case PlayStates.Stop:  LbtnPlay.Checked = true; break;
+                    case PlayStates.Stop:  LbtnPlay.Checked = false; break;
                     case PlayStates.Pause:   LbtnPlay.Checked = false; break;
 
                 }

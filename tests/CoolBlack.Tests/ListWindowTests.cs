@@ -73,6 +73,15 @@ namespace CoolBlack.Tests
                 Assert.Equal(3, app.Rows().Length);
                 app.HostItem("清空列表").PerformClick();
                 Assert.Equal(new[] { "001 空列表 ^_^" }, app.Rows());
+                app.Player.CurrentList = null;
+                app.Player.AddMusicFiles(new[] { app.Wav("d.wav") }, app.Player.MusicLists[1]);
+                Assert.Equal(new[] { "001 空列表 ^_^" }, app.Rows());
+                Select(app, 0);
+                foreach (var e in new[] { "OnMouseDown", "OnMouseMove", "OnMouseUp" })
+                {
+                    App.Call(Row(app, 0), e, new MouseEventArgs(MouseButtons.Left, 1, 100, e == "OnMouseDown" ? 10 : 30, 0));
+                }
+                Assert.Equal(new[] { "001 空列表 ^_^" }, app.Rows());
             }, "a.wav");
         }
 
