@@ -37,12 +37,12 @@ namespace CoolBlack
             this.llblMusicName = new DSkin.Controls.DSkinLabel();
             this.lPanelControls = new DSkin.Controls.DSkinPanel();
             this.duiShowAvatar = new DSkin.Controls.DSkinButton();
-            this.dSkinCheckBox2 = new DSkin.Controls.DSkinCheckBox();
+            this.soundCkb = new DSkin.Controls.DSkinCheckBox();
             this.lrcCkb = new DSkin.Controls.DSkinCheckBox();
-            this.dSkinCheckBox1 = new DSkin.Controls.DSkinCheckBox();
+            this.listCkb = new DSkin.Controls.DSkinCheckBox();
             this.LbtnPlay = new DSkin.Controls.DSkinCheckBox();
             this.ltbSound = new DSkin.Controls.DSkinTrackBar();
-            this.layeredButton1 = new DSkin.Controls.DSkinButton();
+            this.lbtnMin = new DSkin.Controls.DSkinButton();
             this.lbEQ = new DSkin.Controls.DSkinButton();
             this.lbtnClose = new DSkin.Controls.DSkinButton();
             this.lbtnNext = new DSkin.Controls.DSkinButton();
@@ -99,12 +99,12 @@ namespace CoolBlack
             this.lPanelControls.BackColor = System.Drawing.Color.Transparent;
             this.lPanelControls.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.lPanelControls.Controls.Add(this.duiShowAvatar);
-            this.lPanelControls.Controls.Add(this.dSkinCheckBox2);
+            this.lPanelControls.Controls.Add(this.soundCkb);
             this.lPanelControls.Controls.Add(this.lrcCkb);
-            this.lPanelControls.Controls.Add(this.dSkinCheckBox1);
+            this.lPanelControls.Controls.Add(this.listCkb);
             this.lPanelControls.Controls.Add(this.LbtnPlay);
             this.lPanelControls.Controls.Add(this.ltbSound);
-            this.lPanelControls.Controls.Add(this.layeredButton1);
+            this.lPanelControls.Controls.Add(this.lbtnMin);
             this.lPanelControls.Controls.Add(this.lbEQ);
             this.lPanelControls.Controls.Add(this.lbtnClose);
             this.lPanelControls.Controls.Add(this.lbtnNext);
@@ -114,7 +114,7 @@ namespace CoolBlack
             this.lPanelControls.RightBottom = ((System.Drawing.Image)(resources.GetObject("lPanelControls.RightBottom")));
             this.lPanelControls.Size = new System.Drawing.Size(232, 64);
             this.lPanelControls.TabIndex = 2;
-            this.lPanelControls.MouseDown += new System.Windows.Forms.MouseEventHandler(this.LayeredPanel2MouseDown);
+            this.lPanelControls.MouseDown += new System.Windows.Forms.MouseEventHandler(this.LPanelControlsMouseDown);
             // 
             // duiShowAvatar
             // 
@@ -143,37 +143,37 @@ namespace CoolBlack
             this.toolTip.SetToolTip(this.duiShowAvatar, "点击显示头像");
             this.duiShowAvatar.Click += new System.EventHandler(this.duiShowAvatar_Click);
             // 
-            // dSkinCheckBox2
+            // soundCkb
             // 
-            this.dSkinCheckBox2.AdaptImage = true;
-            this.dSkinCheckBox2.AutoCheck = false;
-            this.dSkinCheckBox2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.dSkinCheckBox2.CheckAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.dSkinCheckBox2.Checked = true;
-            this.dSkinCheckBox2.CheckedHover = global::CoolBlack.Properties.Resources.soundOnHover;
-            this.dSkinCheckBox2.CheckedNormal = global::CoolBlack.Properties.Resources.soundOnNormal;
-            this.dSkinCheckBox2.CheckFlagColor = System.Drawing.Color.FromArgb(((int)(((byte)(93)))), ((int)(((byte)(151)))), ((int)(((byte)(2)))));
-            this.dSkinCheckBox2.CheckFlagColorDisabled = System.Drawing.Color.Gray;
-            this.dSkinCheckBox2.CheckRectBackColorDisabled = System.Drawing.Color.Silver;
-            this.dSkinCheckBox2.CheckRectBackColorHighLight = System.Drawing.Color.FromArgb(((int)(((byte)(246)))), ((int)(((byte)(239)))), ((int)(((byte)(219)))));
-            this.dSkinCheckBox2.CheckRectBackColorNormal = System.Drawing.Color.FromArgb(((int)(((byte)(246)))), ((int)(((byte)(239)))), ((int)(((byte)(219)))));
-            this.dSkinCheckBox2.CheckRectBackColorPressed = System.Drawing.Color.FromArgb(((int)(((byte)(239)))), ((int)(((byte)(226)))), ((int)(((byte)(188)))));
-            this.dSkinCheckBox2.CheckRectColor = System.Drawing.Color.DodgerBlue;
-            this.dSkinCheckBox2.CheckRectColorDisabled = System.Drawing.Color.Gray;
-            this.dSkinCheckBox2.CheckRectWidth = 14;
-            this.dSkinCheckBox2.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.dSkinCheckBox2.InnerPaddingWidth = 2;
-            this.dSkinCheckBox2.InnerRectInflate = 3;
-            this.dSkinCheckBox2.Location = new System.Drawing.Point(213, 49);
-            this.dSkinCheckBox2.Name = "dSkinCheckBox2";
-            this.dSkinCheckBox2.Size = new System.Drawing.Size(15, 11);
-            this.dSkinCheckBox2.SpaceBetweenCheckMarkAndText = 3;
-            this.dSkinCheckBox2.TabIndex = 12;
-            this.dSkinCheckBox2.TextColorDisabled = System.Drawing.Color.Gray;
-            this.dSkinCheckBox2.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-            this.dSkinCheckBox2.UncheckedHover = global::CoolBlack.Properties.Resources.soundOffHover;
-            this.dSkinCheckBox2.UncheckedNormal = global::CoolBlack.Properties.Resources.soundOffNornal;
-            this.dSkinCheckBox2.Click += new System.EventHandler(this.dSkinCheckBox2_Click);
+            this.soundCkb.AdaptImage = true;
+            this.soundCkb.AutoCheck = false;
+            this.soundCkb.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.soundCkb.CheckAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.soundCkb.Checked = true;
+            this.soundCkb.CheckedHover = global::CoolBlack.Properties.Resources.soundOnHover;
+            this.soundCkb.CheckedNormal = global::CoolBlack.Properties.Resources.soundOnNormal;
+            this.soundCkb.CheckFlagColor = System.Drawing.Color.FromArgb(((int)(((byte)(93)))), ((int)(((byte)(151)))), ((int)(((byte)(2)))));
+            this.soundCkb.CheckFlagColorDisabled = System.Drawing.Color.Gray;
+            this.soundCkb.CheckRectBackColorDisabled = System.Drawing.Color.Silver;
+            this.soundCkb.CheckRectBackColorHighLight = System.Drawing.Color.FromArgb(((int)(((byte)(246)))), ((int)(((byte)(239)))), ((int)(((byte)(219)))));
+            this.soundCkb.CheckRectBackColorNormal = System.Drawing.Color.FromArgb(((int)(((byte)(246)))), ((int)(((byte)(239)))), ((int)(((byte)(219)))));
+            this.soundCkb.CheckRectBackColorPressed = System.Drawing.Color.FromArgb(((int)(((byte)(239)))), ((int)(((byte)(226)))), ((int)(((byte)(188)))));
+            this.soundCkb.CheckRectColor = System.Drawing.Color.DodgerBlue;
+            this.soundCkb.CheckRectColorDisabled = System.Drawing.Color.Gray;
+            this.soundCkb.CheckRectWidth = 14;
+            this.soundCkb.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.soundCkb.InnerPaddingWidth = 2;
+            this.soundCkb.InnerRectInflate = 3;
+            this.soundCkb.Location = new System.Drawing.Point(213, 49);
+            this.soundCkb.Name = "soundCkb";
+            this.soundCkb.Size = new System.Drawing.Size(15, 11);
+            this.soundCkb.SpaceBetweenCheckMarkAndText = 3;
+            this.soundCkb.TabIndex = 12;
+            this.soundCkb.TextColorDisabled = System.Drawing.Color.Gray;
+            this.soundCkb.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+            this.soundCkb.UncheckedHover = global::CoolBlack.Properties.Resources.soundOffHover;
+            this.soundCkb.UncheckedNormal = global::CoolBlack.Properties.Resources.soundOffNornal;
+            this.soundCkb.Click += new System.EventHandler(this.soundCkb_Click);
             // 
             // lrcCkb
             // 
@@ -208,38 +208,38 @@ namespace CoolBlack
             this.lrcCkb.UncheckedNormal = global::CoolBlack.Properties.Resources.lrcOffNormal;
             this.lrcCkb.Click += new System.EventHandler(this.lrcCkb_Click);
             // 
-            // dSkinCheckBox1
+            // listCkb
             // 
-            this.dSkinCheckBox1.AdaptImage = true;
-            this.dSkinCheckBox1.AutoCheck = false;
-            this.dSkinCheckBox1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.dSkinCheckBox1.CheckAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.dSkinCheckBox1.Checked = true;
-            this.dSkinCheckBox1.CheckedHover = global::CoolBlack.Properties.Resources.listOnHover;
-            this.dSkinCheckBox1.CheckedNormal = global::CoolBlack.Properties.Resources.listOnNormal;
-            this.dSkinCheckBox1.CheckFlagColor = System.Drawing.Color.FromArgb(((int)(((byte)(93)))), ((int)(((byte)(151)))), ((int)(((byte)(2)))));
-            this.dSkinCheckBox1.CheckFlagColorDisabled = System.Drawing.Color.Gray;
-            this.dSkinCheckBox1.CheckRectBackColorDisabled = System.Drawing.Color.Silver;
-            this.dSkinCheckBox1.CheckRectBackColorHighLight = System.Drawing.Color.FromArgb(((int)(((byte)(246)))), ((int)(((byte)(239)))), ((int)(((byte)(219)))));
-            this.dSkinCheckBox1.CheckRectBackColorNormal = System.Drawing.Color.FromArgb(((int)(((byte)(246)))), ((int)(((byte)(239)))), ((int)(((byte)(219)))));
-            this.dSkinCheckBox1.CheckRectBackColorPressed = System.Drawing.Color.FromArgb(((int)(((byte)(239)))), ((int)(((byte)(226)))), ((int)(((byte)(188)))));
-            this.dSkinCheckBox1.CheckRectColor = System.Drawing.Color.DodgerBlue;
-            this.dSkinCheckBox1.CheckRectColorDisabled = System.Drawing.Color.Gray;
-            this.dSkinCheckBox1.CheckRectWidth = 14;
-            this.dSkinCheckBox1.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.dSkinCheckBox1.InnerPaddingWidth = 2;
-            this.dSkinCheckBox1.InnerRectInflate = 3;
-            this.dSkinCheckBox1.Location = new System.Drawing.Point(135, 25);
-            this.dSkinCheckBox1.Name = "dSkinCheckBox1";
-            this.dSkinCheckBox1.Size = new System.Drawing.Size(12, 10);
-            this.dSkinCheckBox1.SpaceBetweenCheckMarkAndText = 3;
-            this.dSkinCheckBox1.TabIndex = 10;
-            this.dSkinCheckBox1.TextColorDisabled = System.Drawing.Color.Gray;
-            this.dSkinCheckBox1.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-            this.toolTip.SetToolTip(this.dSkinCheckBox1, "列表");
-            this.dSkinCheckBox1.UncheckedHover = global::CoolBlack.Properties.Resources.listOffHover;
-            this.dSkinCheckBox1.UncheckedNormal = global::CoolBlack.Properties.Resources.listOffHover;
-            this.dSkinCheckBox1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.layeredCheckButton1_MouseClick);
+            this.listCkb.AdaptImage = true;
+            this.listCkb.AutoCheck = false;
+            this.listCkb.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.listCkb.CheckAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.listCkb.Checked = true;
+            this.listCkb.CheckedHover = global::CoolBlack.Properties.Resources.listOnHover;
+            this.listCkb.CheckedNormal = global::CoolBlack.Properties.Resources.listOnNormal;
+            this.listCkb.CheckFlagColor = System.Drawing.Color.FromArgb(((int)(((byte)(93)))), ((int)(((byte)(151)))), ((int)(((byte)(2)))));
+            this.listCkb.CheckFlagColorDisabled = System.Drawing.Color.Gray;
+            this.listCkb.CheckRectBackColorDisabled = System.Drawing.Color.Silver;
+            this.listCkb.CheckRectBackColorHighLight = System.Drawing.Color.FromArgb(((int)(((byte)(246)))), ((int)(((byte)(239)))), ((int)(((byte)(219)))));
+            this.listCkb.CheckRectBackColorNormal = System.Drawing.Color.FromArgb(((int)(((byte)(246)))), ((int)(((byte)(239)))), ((int)(((byte)(219)))));
+            this.listCkb.CheckRectBackColorPressed = System.Drawing.Color.FromArgb(((int)(((byte)(239)))), ((int)(((byte)(226)))), ((int)(((byte)(188)))));
+            this.listCkb.CheckRectColor = System.Drawing.Color.DodgerBlue;
+            this.listCkb.CheckRectColorDisabled = System.Drawing.Color.Gray;
+            this.listCkb.CheckRectWidth = 14;
+            this.listCkb.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.listCkb.InnerPaddingWidth = 2;
+            this.listCkb.InnerRectInflate = 3;
+            this.listCkb.Location = new System.Drawing.Point(135, 25);
+            this.listCkb.Name = "listCkb";
+            this.listCkb.Size = new System.Drawing.Size(12, 10);
+            this.listCkb.SpaceBetweenCheckMarkAndText = 3;
+            this.listCkb.TabIndex = 10;
+            this.listCkb.TextColorDisabled = System.Drawing.Color.Gray;
+            this.listCkb.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+            this.toolTip.SetToolTip(this.listCkb, "列表");
+            this.listCkb.UncheckedHover = global::CoolBlack.Properties.Resources.listOffHover;
+            this.listCkb.UncheckedNormal = global::CoolBlack.Properties.Resources.listOffHover;
+            this.listCkb.MouseClick += new System.Windows.Forms.MouseEventHandler(this.listCkb_MouseClick);
             // 
             // LbtnPlay
             // 
@@ -307,32 +307,32 @@ namespace CoolBlack
             this.ltbSound.Value = 50;
             this.ltbSound.ValueChanged += new System.EventHandler(this.ltbSound_ValueChanged);
             // 
-            // layeredButton1
+            // lbtnMin
             // 
-            this.layeredButton1.AdaptImage = true;
-            this.layeredButton1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.layeredButton1.BaseColor = System.Drawing.Color.Wheat;
-            this.layeredButton1.ButtonBorderColor = System.Drawing.Color.Gray;
-            this.layeredButton1.ButtonBorderWidth = 1;
-            this.layeredButton1.DialogResult = System.Windows.Forms.DialogResult.None;
-            this.layeredButton1.HoverColor = System.Drawing.Color.Empty;
-            this.layeredButton1.HoverImage = ((System.Drawing.Image)(resources.GetObject("layeredButton1.HoverImage")));
-            this.layeredButton1.IsPureColor = false;
-            this.layeredButton1.Location = new System.Drawing.Point(163, 3);
-            this.layeredButton1.Name = "layeredButton1";
-            this.layeredButton1.NormalImage = ((System.Drawing.Image)(resources.GetObject("layeredButton1.NormalImage")));
-            this.layeredButton1.PressColor = System.Drawing.Color.Empty;
-            this.layeredButton1.PressedImage = ((System.Drawing.Image)(resources.GetObject("layeredButton1.PressedImage")));
-            this.layeredButton1.Radius = 10;
-            this.layeredButton1.ShowButtonBorder = true;
-            this.layeredButton1.Size = new System.Drawing.Size(12, 12);
-            this.layeredButton1.TabIndex = 6;
-            this.layeredButton1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.layeredButton1.TextPadding = 0;
-            this.layeredButton1.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-            this.layeredButton1.TextRenderMode = System.Drawing.Text.TextRenderingHint.AntiAlias;
-            this.toolTip.SetToolTip(this.layeredButton1, "最小化");
-            this.layeredButton1.Click += new System.EventHandler(this.DSkinButton1Click);
+            this.lbtnMin.AdaptImage = true;
+            this.lbtnMin.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.lbtnMin.BaseColor = System.Drawing.Color.Wheat;
+            this.lbtnMin.ButtonBorderColor = System.Drawing.Color.Gray;
+            this.lbtnMin.ButtonBorderWidth = 1;
+            this.lbtnMin.DialogResult = System.Windows.Forms.DialogResult.None;
+            this.lbtnMin.HoverColor = System.Drawing.Color.Empty;
+            this.lbtnMin.HoverImage = ((System.Drawing.Image)(resources.GetObject("lbtnMin.HoverImage")));
+            this.lbtnMin.IsPureColor = false;
+            this.lbtnMin.Location = new System.Drawing.Point(163, 3);
+            this.lbtnMin.Name = "lbtnMin";
+            this.lbtnMin.NormalImage = ((System.Drawing.Image)(resources.GetObject("lbtnMin.NormalImage")));
+            this.lbtnMin.PressColor = System.Drawing.Color.Empty;
+            this.lbtnMin.PressedImage = ((System.Drawing.Image)(resources.GetObject("lbtnMin.PressedImage")));
+            this.lbtnMin.Radius = 10;
+            this.lbtnMin.ShowButtonBorder = true;
+            this.lbtnMin.Size = new System.Drawing.Size(12, 12);
+            this.lbtnMin.TabIndex = 6;
+            this.lbtnMin.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lbtnMin.TextPadding = 0;
+            this.lbtnMin.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+            this.lbtnMin.TextRenderMode = System.Drawing.Text.TextRenderingHint.AntiAlias;
+            this.toolTip.SetToolTip(this.lbtnMin, "最小化");
+            this.lbtnMin.Click += new System.EventHandler(this.LbtnMinClick);
             // 
             // lbEQ
             // 
@@ -483,7 +483,7 @@ namespace CoolBlack
             this.llblTime.Size = new System.Drawing.Size(35, 14);
             this.llblTime.TabIndex = 4;
             this.llblTime.Text = "00:00";
-            this.llblTime.MouseDown += new System.Windows.Forms.MouseEventHandler(this.LayeredPanel2MouseDown);
+            this.llblTime.MouseDown += new System.Windows.Forms.MouseEventHandler(this.LPanelControlsMouseDown);
             // 
             // toolTip
             // 
@@ -590,7 +590,7 @@ namespace CoolBlack
         private DSkin.Controls.DSkinTrackBar ltbSound;
         private DSkin.Controls.DSkinLabel llblTime;
         private DSkin.Controls.DSkinTrackBar ltbMusicTime;
-        private DSkin.Controls.DSkinButton layeredButton1;
+        private DSkin.Controls.DSkinButton lbtnMin;
         private DSkin.Controls.DSkinButton lbtnClose;
         private DSkin.Controls.DSkinButton lbtnPrevious;
         private DSkin.Controls.DSkinButton lbtnNext;
@@ -604,9 +604,9 @@ namespace CoolBlack
         /// </summary>
         private System.Windows.Forms.Timer AutoPainttimer;
         private DSkin.Controls.DSkinCheckBox LbtnPlay;
-        private DSkin.Controls.DSkinCheckBox dSkinCheckBox1;
+        private DSkin.Controls.DSkinCheckBox listCkb;
         private DSkin.Controls.DSkinCheckBox lrcCkb;
-        private DSkin.Controls.DSkinCheckBox dSkinCheckBox2;
+        private DSkin.Controls.DSkinCheckBox soundCkb;
         private DSkin.DirectUI.DuiPictureBox duipicBackimg;
         private DSkin.DirectUI.DuiPictureBox duiAvatar;
         private DSkin.DirectUI.DuiLabel duiUserName;

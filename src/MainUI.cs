@@ -330,7 +330,7 @@ namespace CoolBlack
             listForm.Hide();
         }
 
-        void DSkinButton1Click(object sender, EventArgs e)
+        void LbtnMinClick(object sender, EventArgs e)
         {
             // With the taskbar icon turned off, this behaves like the close button and hides
             // instead of minimising.
@@ -390,7 +390,7 @@ namespace CoolBlack
                    llblTime.Text = musicKernel.MusicCore.GetFormatTime();    
             }
             // Mute and volume are polled so that changes made elsewhere appear here.
-            dSkinCheckBox2.Checked = !musicKernel.MusicCore.Silence;
+            soundCkb.Checked = !musicKernel.MusicCore.Silence;
             ltbSound.Value = musicKernel.MusicCore.Volume;
         }
 
@@ -441,12 +441,12 @@ namespace CoolBlack
         /// <summary>
         /// Lets the window be dragged from the control panel or the time label.
         /// </summary>
-        void LayeredPanel2MouseDown(object sender, MouseEventArgs e)
+        void LPanelControlsMouseDown(object sender, MouseEventArgs e)
         {
             NativeMethods.MouseToMoveControl(Handle);
         }
 
-        void layeredCheckButton1_MouseClick(object sender, MouseEventArgs e)
+        void listCkb_MouseClick(object sender, MouseEventArgs e)
         {
             // Right button only, and ignored while the list animation is running. AutoCheck is
             // off, so the checkbox is flipped by hand. OnMove(null) positions the list before it
@@ -464,7 +464,7 @@ namespace CoolBlack
                     listForm.Animation.Asc = true;
                     listForm.Animation.Start();
                 }
-                dSkinCheckBox1.Checked = !dSkinCheckBox1.Checked;
+                listCkb.Checked = !listCkb.Checked;
             }
         }
 
@@ -576,7 +576,7 @@ namespace CoolBlack
             musicKernel.LyricVisible = !musicKernel.LyricVisible;
         }
 
-        private void dSkinCheckBox2_Click(object sender, EventArgs e)
+        private void soundCkb_Click(object sender, EventArgs e)
         {
             musicKernel.MusicCore.Silence = !musicKernel.MusicCore.Silence;
         }

@@ -111,7 +111,7 @@ namespace CoolBlack.Tests
             App.Run(app =>
             {
                 var volume = C<DSkinTrackBar>(app, "ltbSound");
-                var mute = C<DSkinCheckBox>(app, "dSkinCheckBox2");
+                var mute = C<DSkinCheckBox>(app, "soundCkb");
                 App.Call(volume, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 7, 5 + 9, 0));
                 App.Call(volume, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 7, 5 + 9, 0));
                 Assert.Equal(75, app.Player.MusicCore.Volume);
@@ -156,7 +156,7 @@ namespace CoolBlack.Tests
         {
             App.Run(app =>
             {
-                var button = C<DSkinCheckBox>(app, "dSkinCheckBox1");
+                var button = C<DSkinCheckBox>(app, "listCkb");
                 Click(button);
                 Assert.True(app.List.Visible);
                 Click(button, MouseButtons.Right);
@@ -180,12 +180,12 @@ namespace CoolBlack.Tests
                 app.Main.ShowUI();
                 Assert.True(app.Main.Visible);
                 Assert.True(app.List.Visible);
-                C<DSkinButton>(app, "layeredButton1").PerformClick();
+                C<DSkinButton>(app, "lbtnMin").PerformClick();
                 Assert.True(app.Main.Visible);
                 app.Main.ShowUI();
                 app.Main.ContextMenuStrip.Items[13].PerformClick();
                 Assert.False(app.Main.ShowInTaskbar);
-                C<DSkinButton>(app, "layeredButton1").PerformClick();
+                C<DSkinButton>(app, "lbtnMin").PerformClick();
                 Assert.False(app.Main.Visible);
                 Assert.False(app.List.Visible);
             });
