@@ -48,8 +48,8 @@ namespace CoolBlack
             this.添加到ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.layeredDragBar1 = new DSkin.Controls.DSkinDragBar();
             this.dSkinPictureBox1 = new DSkin.Controls.DSkinPictureBox();
-            this.duiButton1 = new DSkin.DirectUI.DuiButton();
-            this.duiButton2 = new DSkin.DirectUI.DuiButton();
+            this.searchModeButton = new DSkin.DirectUI.DuiButton();
+            this.searchButton = new DSkin.DirectUI.DuiButton();
             this.duiLabel1 = new DSkin.DirectUI.DuiLabel();
             this.duiTextBox1 = new DSkin.DirectUI.DuiTextBox();
             this.arrow = new DSkin.Controls.DSkinBaseControl();
@@ -74,7 +74,7 @@ namespace CoolBlack
             this.playList.Text = "layeredListBox1";
             this.playList.Value = 0D;
             this.playList.MouseEnter += new System.EventHandler(this.playList_MouseEnter);
-            this.playList.MouseLeave += new System.EventHandler(this.layeredListBox1_MouseLeave);
+            this.playList.MouseLeave += new System.EventHandler(this.playList_MouseLeave);
             this.playList.MouseMove += new System.Windows.Forms.MouseEventHandler(this.playList_MouseMove);
             // 
             // dSkinContextMenuStrip1
@@ -232,8 +232,8 @@ namespace CoolBlack
             // 
             // dSkinPictureBox1
             // 
-            this.dSkinPictureBox1.DUIControls.Add(this.duiButton1);
-            this.dSkinPictureBox1.DUIControls.Add(this.duiButton2);
+            this.dSkinPictureBox1.DUIControls.Add(this.searchModeButton);
+            this.dSkinPictureBox1.DUIControls.Add(this.searchButton);
             this.dSkinPictureBox1.DUIControls.Add(this.duiLabel1);
             this.dSkinPictureBox1.DUIControls.Add(this.duiTextBox1);
             this.dSkinPictureBox1.Image = global::CoolBlack.Properties.Resources.searchBack;
@@ -247,30 +247,30 @@ namespace CoolBlack
             this.dSkinPictureBox1.TabIndex = 3;
             this.dSkinPictureBox1.Text = "dSkinPictureBox1";
             // 
-            // duiButton1
+            // searchModeButton
             // 
-            this.duiButton1.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.duiButton1.HoverColor = System.Drawing.Color.Empty;
-            this.duiButton1.Location = new System.Drawing.Point(17, 9);
-            this.duiButton1.Name = "duiButton1";
-            this.duiButton1.NormalImage = global::CoolBlack.Properties.Resources.net;
-            this.duiButton1.PressColor = System.Drawing.Color.Empty;
-            this.duiButton1.Size = new System.Drawing.Size(15, 15);
-            this.duiButton1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.duiButton1.ToolTip = "点击切换为在线搜索";
-            this.duiButton1.MouseDown += new System.EventHandler<DSkin.DirectUI.DuiMouseEventArgs>(this.duiButton1_MouseDown);
+            this.searchModeButton.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.searchModeButton.HoverColor = System.Drawing.Color.Empty;
+            this.searchModeButton.Location = new System.Drawing.Point(17, 9);
+            this.searchModeButton.Name = "searchModeButton";
+            this.searchModeButton.NormalImage = global::CoolBlack.Properties.Resources.net;
+            this.searchModeButton.PressColor = System.Drawing.Color.Empty;
+            this.searchModeButton.Size = new System.Drawing.Size(15, 15);
+            this.searchModeButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.searchModeButton.ToolTip = "点击切换为在线搜索";
+            this.searchModeButton.MouseDown += new System.EventHandler<DSkin.DirectUI.DuiMouseEventArgs>(this.searchModeButton_MouseDown);
             // 
-            // duiButton2
+            // searchButton
             // 
-            this.duiButton2.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.duiButton2.HoverColor = System.Drawing.Color.Empty;
-            this.duiButton2.Location = new System.Drawing.Point(207, 9);
-            this.duiButton2.Name = "duiButton2";
-            this.duiButton2.NormalImage = global::CoolBlack.Properties.Resources.search;
-            this.duiButton2.PressColor = System.Drawing.Color.Empty;
-            this.duiButton2.Size = new System.Drawing.Size(15, 15);
-            this.duiButton2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.duiButton2.MouseClick += new System.EventHandler<DSkin.DirectUI.DuiMouseEventArgs>(this.duiButton2_MouseClick);
+            this.searchButton.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.searchButton.HoverColor = System.Drawing.Color.Empty;
+            this.searchButton.Location = new System.Drawing.Point(207, 9);
+            this.searchButton.Name = "searchButton";
+            this.searchButton.NormalImage = global::CoolBlack.Properties.Resources.search;
+            this.searchButton.PressColor = System.Drawing.Color.Empty;
+            this.searchButton.Size = new System.Drawing.Size(15, 15);
+            this.searchButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.searchButton.MouseClick += new System.EventHandler<DSkin.DirectUI.DuiMouseEventArgs>(this.searchButton_MouseClick);
             // 
             // duiLabel1
             // 
@@ -371,8 +371,8 @@ namespace CoolBlack
         private ToolStripMenuItem 删除文件ToolStripMenuItem;
         private ToolStripMenuItem 歌曲定位ToolStripMenuItem;
         private DSkin.Controls.DSkinPictureBox dSkinPictureBox1;
-        private DSkin.DirectUI.DuiButton duiButton1;
-        private DSkin.DirectUI.DuiButton duiButton2;
+        private DSkin.DirectUI.DuiButton searchModeButton;
+        private DSkin.DirectUI.DuiButton searchButton;
         private DSkin.DirectUI.DuiTextBox duiTextBox1;
         private DSkin.DirectUI.DuiLabel duiLabel1;
         private ToolStripMenuItem 更多音质ToolStripMenuItem;

@@ -173,7 +173,7 @@ namespace CoolBlack
             {
                 exs[i] = exs[i].TrimStart('*');
             }
-            duiButton1.NormalImage = local;
+            searchModeButton.NormalImage = local;
             IniList();
         }
 
@@ -275,7 +275,7 @@ namespace CoolBlack
         }
 
         /// <summary>
-        /// Handles the ItemRemoved event of the layeredListBox1 control.
+        /// Handles the ItemRemoved event of the playList control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="DuiControlEventArgs"/> instance containing the event data.</param>
@@ -443,7 +443,7 @@ namespace CoolBlack
             return m_strSize;
         }
 
-        private void layeredListBox1_MouseLeave(object sender, EventArgs e)
+        private void playList_MouseLeave(object sender, EventArgs e)
         {
             mInfo.Hide();
             // Alpha fades by 4 per step and stops at 4 or below, or once the mouse is back on the
@@ -723,16 +723,16 @@ namespace CoolBlack
             }
         }
 
-        private void duiButton1_MouseDown(object sender, DuiMouseEventArgs e)
+        private void searchModeButton_MouseDown(object sender, DuiMouseEventArgs e)
         {
             // The search mode is read from which image instance NormalImage holds. It is compared
             // by reference, so only the net and local fields may be assigned here.
-            if (duiButton1.NormalImage == local)
+            if (searchModeButton.NormalImage == local)
             {
-                duiButton1.NormalImage = net;
-                duiButton1.HoverImage = net;
-                duiButton1.PressedImage = net;
-                duiButton1.ToolTip = "点击切换为列表搜索";
+                searchModeButton.NormalImage = net;
+                searchModeButton.HoverImage = net;
+                searchModeButton.PressedImage = net;
+                searchModeButton.ToolTip = "点击切换为列表搜索";
                 dSkinPictureBox1.InnerDuiControl.ToolTip = "在线歌曲搜索";
                 duiLabel1.Text = "在线歌曲搜索";
                 // Online mode shows every row; switching back reapplies the filter to the current
@@ -744,10 +744,10 @@ namespace CoolBlack
             }
             else
             {
-                duiButton1.NormalImage = local;
-                duiButton1.HoverImage = local;
-                duiButton1.PressedImage = local;
-                duiButton1.ToolTip = "点击切换为在线搜索";
+                searchModeButton.NormalImage = local;
+                searchModeButton.HoverImage = local;
+                searchModeButton.PressedImage = local;
+                searchModeButton.ToolTip = "点击切换为在线搜索";
                 dSkinPictureBox1.InnerDuiControl.ToolTip = "列表歌曲搜索";
                 duiLabel1.Text = "列表歌曲搜索";
                 var left = duiTextBox1.Text.ToLower();
@@ -762,7 +762,7 @@ namespace CoolBlack
         {
             // The hint text shows only while the box is empty.
             duiLabel1.Visible = string.IsNullOrEmpty(duiTextBox1.Text);
-            if (duiButton1.NormalImage == local)
+            if (searchModeButton.NormalImage == local)
             {
                 var left = duiTextBox1.Text.ToLower();
                 foreach (ListItemTemplate item in playList.Items)
@@ -772,9 +772,9 @@ namespace CoolBlack
             }
         }
 
-        private void duiButton2_MouseClick(object sender, DuiMouseEventArgs e)
+        private void searchButton_MouseClick(object sender, DuiMouseEventArgs e)
         {
-            if (duiButton1.NormalImage != local)
+            if (searchModeButton.NormalImage != local)
             {
                 MainPlayer.Instance.SearchMusicOnline(duiTextBox1.Text);
             }
@@ -782,7 +782,7 @@ namespace CoolBlack
 
         private void duiTextBox1_KeyDown(object sender, KeyEventArgs e)
         {
-            if (duiButton1.NormalImage != local && e.KeyCode == Keys.Enter)
+            if (searchModeButton.NormalImage != local && e.KeyCode == Keys.Enter)
             {
                 MainPlayer.Instance.SearchMusicOnline(duiTextBox1.Text);
             }

@@ -325,7 +325,7 @@ namespace CoolBlack.Tests
             App.Run(app =>
             {
                 var box = App.Get<DuiTextBox>(app.List, "duiTextBox1");
-                var mode = App.Get<DuiButton>(app.List, "duiButton1");
+                var mode = App.Get<DuiButton>(app.List, "searchModeButton");
                 Point hint = App.Get<DuiLabel>(app.List, "duiLabel1").PointToScreen(new Point(30, 8));
                 var xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", string.Format("mousemove {0} {1} click 1 sleep 0.3 type BE", hint.X, hint.Y)) { UseShellExecute = false });
                 app.Until(() => xdotool.HasExited);
@@ -337,7 +337,7 @@ namespace CoolBlack.Tests
                 Assert.Equal("在线歌曲搜索", App.Get<DuiLabel>(app.List, "duiLabel1").Text);
                 Assert.Equal(2, app.Rows().Length);
                 App.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
-                App.Call(App.Get<DuiButton>(app.List, "duiButton2"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                App.Call(App.Get<DuiButton>(app.List, "searchButton"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
                 Assert.Equal(new[] { "BE", "BE" }, app.Player.SearchedKeywords);
                 App.Call(mode, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
                 Assert.Equal(new[] { "002 beta 00:02" }, app.Rows());
