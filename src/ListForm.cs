@@ -423,23 +423,21 @@ namespace CoolBlack
         }
 
         /// <summary>
-        /// 计算文件大小函数(保留两位小数),Size为字节大小
+        /// 计算文件大小函数(保留两位小数),size为字节大小
         /// </summary>
-        public static string CountSize(long Size)
+        public static string CountSize(long size)
         {
             // Units step by 1024. For example, 512 gives "512.00 Byte", 1536 gives "1.50 K", and
             // 5242880 gives "5.00 M". Negative sizes fall into the Byte branch.
             string m_strSize = "";
-            long FactSize = 0;
-            FactSize = Size;
-            if (FactSize < 1024.00)
-                m_strSize = FactSize.ToString("F2") + " Byte";
-            else if (FactSize >= 1024.00 && FactSize < 1048576)
-                m_strSize = (FactSize / 1024.00).ToString("F2") + " K";
-            else if (FactSize >= 1048576 && FactSize < 1073741824)
-                m_strSize = (FactSize / 1024.00 / 1024.00).ToString("F2") + " M";
-            else if (FactSize >= 1073741824)
-                m_strSize = (FactSize / 1024.00 / 1024.00 / 1024.00).ToString("F2") + " G";
+            if (size < 1024.00)
+                m_strSize = size.ToString("F2") + " Byte";
+            else if (size >= 1024.00 && size < 1048576)
+                m_strSize = (size / 1024.00).ToString("F2") + " K";
+            else if (size >= 1048576 && size < 1073741824)
+                m_strSize = (size / 1024.00 / 1024.00).ToString("F2") + " M";
+            else if (size >= 1073741824)
+                m_strSize = (size / 1024.00 / 1024.00 / 1024.00).ToString("F2") + " G";
             return m_strSize;
         }
 

@@ -34,10 +34,7 @@ namespace CoolBlack
             oldH = new int[lineCount];
             pen = new Pen(Color.FromArgb(100,Color.White), 2);
             height = 50;
-            this.components = null;
-            System.Reflection.Assembly mainAssembly = System.Reflection.Assembly.GetAssembly(typeof(MainUI));
-            string filePath = mainAssembly.Location;
-            config = new Config(filePath + ".config");
+            config = new Config(typeof(MainUI).Assembly.Location + ".config");
             InitializeComponent();
             string coord = config.GetValue("Location");
             if (!string.IsNullOrEmpty(coord))
@@ -405,15 +402,13 @@ namespace CoolBlack
         {
            
             float[] fft = musicKernel.MusicCore.GetFFTData();
-            float[] fftvalues = new float[lineCount];
             int x = 180;
             int y = height + 35;
             int h;
             for (int i = 0; i < lineCount; i++)
             {
 
-                fftvalues[i] = fft[i * 15];
-                h = (int)(fftvalues[i] * 6000 * height);
+                h = (int)(fft[i * 15] * 6000 * height);
                 h = (int)Math.Pow(h, 1f / 3);//对高度进行开立方（1/3次方）处理，可以对值进行更均衡的分布
                 if (h > height)
                 {
