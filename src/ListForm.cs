@@ -331,7 +331,7 @@ namespace CoolBlack
             // insertIndex is above -1 only if playList_MouseMove ran during a drag.
             if (insertIndex > -1)
             {
-                ListItemTemplate tisp = null;
+                ListItemTemplate anchor = null;
                 var items = selectedItems;
                 if (insertIndex < playList.Items.Count)
                 {
@@ -343,22 +343,22 @@ namespace CoolBlack
                     {
                         if (items.Where(a => a == playList.Items[i]).FirstOrDefault() == null)
                         {
-                            tisp = playList.Items[i] as ListItemTemplate;
+                            anchor = playList.Items[i] as ListItemTemplate;
                             break;
                         }
                     }
                     // With no anchor, every row from the drop point on is being moved, so the
                     // order stays unchanged.
-                    if (tisp != null)
+                    if (anchor != null)
                     {
                         foreach (var item in items)
                         {
                             playList.Items.Remove(item);
                         }
-                        int i1 = playList.Items.IndexOf(tisp);
+                        int insertAt = playList.Items.IndexOf(anchor);
                         foreach (var item in items)
                         {
-                            playList.Items.Insert(i1++, item);
+                            playList.Items.Insert(insertAt++, item);
                         }
                     }
                 }
@@ -748,10 +748,10 @@ namespace CoolBlack
                 searchModeButton.ToolTip = "点击切换为在线搜索";
                 dSkinPictureBox1.InnerDuiControl.ToolTip = "列表歌曲搜索";
                 duiLabel1.Text = "列表歌曲搜索";
-                var left = duiTextBox1.Text.ToLower();
+                var keyword = duiTextBox1.Text.ToLower();
                 foreach (ListItemTemplate item in playList.Items)
                 {
-                    item.Visible = item.MusicName.ToLower().Contains(left);
+                    item.Visible = item.MusicName.ToLower().Contains(keyword);
                 }
             }
         }
@@ -762,10 +762,10 @@ namespace CoolBlack
             duiLabel1.Visible = string.IsNullOrEmpty(duiTextBox1.Text);
             if (searchModeButton.NormalImage == local)
             {
-                var left = duiTextBox1.Text.ToLower();
+                var keyword = duiTextBox1.Text.ToLower();
                 foreach (ListItemTemplate item in playList.Items)
                 {
-                    item.Visible = item.MusicName.ToLower().Contains(left);
+                    item.Visible = item.MusicName.ToLower().Contains(keyword);
                 }
             }
         }

@@ -33,7 +33,7 @@ namespace CoolBlack
             controlsOpacity = 1;textOpacity = 0.5f;
             oldH = new int[lineCount];
             pen = new Pen(Color.FromArgb(100,Color.White), 2);
-            height = 50;
+            maxBarHeight = 50;
             config = new Config(typeof(MainUI).Assembly.Location + ".config");
             InitializeComponent();
             string coord = config.GetValue("Location");
@@ -68,9 +68,9 @@ namespace CoolBlack
         private int[] oldH;
         private Pen pen;
         /// <summary>
-        /// Tallest bar in pixels. The spectrum baseline sits at height + 35 = 85.
+        /// Tallest bar in pixels. The spectrum baseline sits at maxBarHeight + 35 = 85.
         /// </summary>
-        private int height;
+        private int maxBarHeight;
         #endregion
         #region 属性
         public MainPlayer MainPlayer
@@ -403,16 +403,16 @@ namespace CoolBlack
            
             float[] fft = musicKernel.MusicCore.GetFFTData();
             int x = 180;
-            int y = height + 35;
+            int y = maxBarHeight + 35;
             int h;
             for (int i = 0; i < lineCount; i++)
             {
 
-                h = (int)(fft[i * 15] * 6000 * height);
+                h = (int)(fft[i * 15] * 6000 * maxBarHeight);
                 h = (int)Math.Pow(h, 1f / 3);//对高度进行开立方（1/3次方）处理，可以对值进行更均衡的分布
-                if (h > height)
+                if (h > maxBarHeight)
                 {
-                    h = height;
+                    h = maxBarHeight;
                 }
                 if (oldH[i] > h)//如果上次高度大于当前值，就让的线条缓慢下降
                 {
@@ -629,15 +629,15 @@ namespace CoolBlack
         /// Press point. The window starts moving only after the pointer moves more than 1 px from
         /// here.
         /// </summary>
-        Point ap;
+        Point avatarPressPoint;
         private void duiAvatar_MouseDown(object sender, DuiMouseEventArgs e)
         {
-            ap = e.Location;
+            avatarPressPoint = e.Location;
         }
-        Point up;
+        Point userNamePressPoint;
         private void duiUserName_MouseDown(object sender, DuiMouseEventArgs e)
         {
-            up = e.Location;
+            userNamePressPoint = e.Location;
         }
              
         /// <summary>
@@ -653,7 +653,7 @@ namespace CoolBlack
 
         private void duiAvatar_MouseMove(object sender, DuiMouseEventArgs e)
         {
-            if (Math.Abs(e.X - ap.X) > 1 || Math.Abs(e.Y - ap.Y) > 1)
+            if (Math.Abs(e.X - avatarPressPoint.X) > 1 || Math.Abs(e.Y - avatarPressPoint.Y) > 1)
             {
                 if (duiAvatar.IsMouseDown)
                 {
@@ -665,7 +665,7 @@ namespace CoolBlack
 
         private void duiUserName_MouseMove(object sender, DuiMouseEventArgs e)
         {
-            if (Math.Abs(e.X - up.X) > 1 || Math.Abs(e.Y - up.Y) > 1)
+            if (Math.Abs(e.X - userNamePressPoint.X) > 1 || Math.Abs(e.Y - userNamePressPoint.Y) > 1)
             {
                 if (duiUserName.IsMouseDown)
                 {
